@@ -129,7 +129,7 @@ namespace SDRSharp.DDETracker
             this.SETINetBtn.TabStop = true;
             this.SETINetBtn.Text = "SETI Net";
             this.SETINetBtn.UseVisualStyleBackColor = true;
-            this.SETINetBtn.CheckedChanged += new System.EventHandler(this.SETINetbtn_CheckedChanged);
+            this.SETINetBtn.CheckedChanged += new System.EventHandler(this.RadioBtn_CheckedChanged);
             // 
             // satPc32RadioBtn
             // 
@@ -165,6 +165,7 @@ namespace SDRSharp.DDETracker
             this.wxTrackRadioBtn.TabStop = true;
             this.wxTrackRadioBtn.Text = "WxTrack";
             this.wxTrackRadioBtn.UseVisualStyleBackColor = true;
+            this.wxTrackRadioBtn.CheckedChanged += new System.EventHandler(this.RadioBtn_CheckedChanged);
             // 
             // frmRemoteControConfig
             // 

@@ -52,6 +52,8 @@ namespace SDRSharp.DDETracker
             appNameTb.Enabled = !_owner.IsConnected;
             wxTrackRadioBtn.Enabled = !_owner.IsConnected;
             orbitronRadioBtn.Enabled = !_owner.IsConnected;
+            satPc32RadioBtn.Enabled = !_owner.IsConnected;
+            SETINetBtn.Enabled = !_owner.IsConnected;
         }
 
         private void RadioBtn_CheckedChanged(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -28,8 +29,8 @@ namespace SDRSharp.DDETracker.Tests
         [Fact]
         public void UpdatesFollowTheLinesAndRetuneAPlayingReceiver()
         {
-            using (TestHost host = new TestHost(true))
             using (TrackerProcess tracker = new TrackerProcess("WxTrack", "Tracking", "Tracking"))
+            using (TestHost host = new TestHost(true))
             {
                 host.ClickButton("connectBtn");
                 Assert.Equal("Disconnect", host.Find<Button>("connectBtn").Text);
@@ -52,7 +53,6 @@ namespace SDRSharp.DDETracker.Tests
                 TestHost.PumpUntil(() => host.Find<Label>("nameValueLbl").Text == "NOAA19");
                 Assert.Equal(145800000, host.Frequency);
 
-                host.ClickButton("connectBtn");
             }
         }
 
@@ -139,6 +139,41 @@ namespace SDRSharp.DDETracker.Tests
                     host.ClickButton("connectBtn");
                     assertIdle();
                 }
+            }
+        }
+
+        [Fact]
+        public void PresetsFillTheBoxesWhichLastAndLockWhileLinked()
+        {
+            using (new TrackerProcess("MyTracker", "Tracking", "Tracking"))
+            using (TestHost host = new TestHost(false))
+            {
+                host.ClickButton("optionBtn");
+                Form options = Application.OpenForms.OfType<frmRemoteControConfig>().Single(form => form.Visible);
+                Func<string, Control> find = name => options.Controls.Find(name, true)[0];
+                Func<string> boxes = () => string.Join("|", find("appNameTb").Text, find("topicTb").Text, find("itemTb").Text);
+                string[] settings = { "wxTrackRadioBtn", "orbitronRadioBtn", "satPc32RadioBtn", "SETINetBtn", "appNameTb", "topicTb", "itemTb" };
+
+                ((RadioButton)find("satPc32RadioBtn")).PerformClick();
+                ((RadioButton)find("wxTrackRadioBtn")).PerformClick();
+                Assert.Equal("WxTrack|Tracking|Tracking", boxes());
+                ((RadioButton)find("SETINetBtn")).PerformClick();
+                Assert.Equal("ControlPanel|ReceiverConv|FrequencyItem", boxes());
+                ((RadioButton)find("wxTrackRadioBtn")).PerformClick();
+                Assert.Equal("WxTrack|Tracking|Tracking", boxes());
+
+                find("appNameTb").Text = "MyTracker";
+                options.Close();
+                Assert.False(options.Visible);
+                host.ClickButton("optionBtn");
+                Assert.True(options.Visible);
+                Assert.Equal("MyTracker|Tracking|Tracking", boxes());
+
+                host.ClickButton("connectBtn");
+                TestHost.PumpUntil(() => settings.All(name => !find(name).Enabled));
+                host.ClickButton("connectBtn");
+                TestHost.PumpUntil(() => settings.All(name => find(name).Enabled));
+                options.Close();
             }
         }
     }

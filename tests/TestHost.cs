@@ -39,6 +39,16 @@ namespace SDRSharp.DDETracker.Tests
         }
 
         /// <summary>
+        /// Closes a link that a failed test left up, so that its end finds no disposed panel.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Find<Button>("connectBtn").Text == "Disconnect")
+                ClickButton("connectBtn");
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
         /// Handles the panel's messages, which the link's Invoke calls wait for, until done holds.
         /// </summary>
         public static void PumpUntil(Func<bool> done)
