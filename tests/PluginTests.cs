@@ -52,7 +52,6 @@ namespace SDRSharp.DDETracker.Tests
                 tracker.Send("SNNOAA19 AZ11 EL21 DN0");
                 TestHost.PumpUntil(() => host.Find<Label>("nameValueLbl").Text == "NOAA19");
                 Assert.Equal(145800000, host.Frequency);
-
             }
         }
 
