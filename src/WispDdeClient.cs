@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using NDde.Client;
 
 namespace SDRSharp.DDETracker
@@ -49,7 +50,7 @@ namespace SDRSharp.DDETracker
 
             // DdeClient takes a service and a topic; the item is given separately to StartAdvise
             // below.
-            _client = new DdeClient(_applicationName, _linkItem);
+            _client = new DdeClient(_applicationName, _linkTopic);
             _client.Advise += new EventHandler<DdeAdviseEventArgs>(client_Advise);
             _client.Disconnected += new EventHandler<DdeDisconnectedEventArgs>(client_Disconnected);
         }
@@ -62,7 +63,7 @@ namespace SDRSharp.DDETracker
                 _client.Connect();
                 // Format 1 is CF_TEXT. A hot link delivers the data with each change, and the
                 // timeout is 60000 ms.
-                _client.StartAdvise(_linkTopic, 1, true, 60000);
+                _client.StartAdvise(_linkItem, 1, true, 60000);
             }
 
         }
@@ -109,18 +110,17 @@ namespace SDRSharp.DDETracker
                             cnt++;
                             break;
                         case "AZ":
-                            // Parses with the current culture's decimal separator.
-                            evt.Azimuth = Convert.ToSingle(str.Remove(0, 2));
+                            // The tracker writes a dot as the decimal separator, whatever the culture.
+                            evt.Azimuth = Convert.ToSingle(str.Remove(0, 2), CultureInfo.InvariantCulture);
                             cnt++;
                             break;
                         case "EL":
-                            evt.Elevation = Convert.ToSingle(str.Remove(0, 2));
+                            evt.Elevation = Convert.ToSingle(str.Remove(0, 2), CultureInfo.InvariantCulture);
                             cnt++;
                             break;
                         case "DN":
-                            // Convert.ToInt64 accepts only whole numbers. A decimal part throws,
-                            // and the catch below drops the whole update.
-                            evt.DownLinkFrequency = Convert.ToInt64(str.Remove(0, 2));
+                            // A decimal part, as in the example above, is rounded to whole hertz.
+                            evt.DownLinkFrequency = Convert.ToInt64(Convert.ToDecimal(str.Remove(0, 2), CultureInfo.InvariantCulture));
                             cnt++;
                             break;
                     }

@@ -13,15 +13,15 @@ namespace SDRSharp.DDETracker
         public string ApplicationName { get { return appNameTb.Text; } }
 
         /// <summary>
-        /// Reads the item box. WispDdeClient passes this value to StartAdvise as the advised item.
-        /// </summary>
-        public string LinkTopic { get { return itemTb.Text; } }
-
-        /// <summary>
         /// Reads the topic box. WispDdeClient passes this value to the DdeClient constructor as the
         /// conversation topic.
         /// </summary>
-        public string LinkItem { get { return topicTb.Text; } }
+        public string LinkTopic { get { return topicTb.Text; } }
+
+        /// <summary>
+        /// Reads the item box. WispDdeClient passes this value to StartAdvise as the advised item.
+        /// </summary>
+        public string LinkItem { get { return itemTb.Text; } }
 
         public frmRemoteControConfig(pnlRemoteControl owner)
         {

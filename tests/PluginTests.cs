@@ -1,17 +1,23 @@
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
 namespace SDRSharp.DDETracker.Tests
 {
-    public class PluginTests
+    public class PluginTests : IDisposable
     {
         public PluginTests()
         {
             // Keeps the tests off a tracking stand-in that runs by hand on the default port.
             Environment.SetEnvironmentVariable("NDDE_PORT", "47199");
+        }
+
+        public void Dispose()
+        {
+            CultureInfo.DefaultThreadCurrentCulture = null;
         }
 
         [Fact]
@@ -60,10 +66,11 @@ namespace SDRSharp.DDETracker.Tests
         {
             using (TrackerProcess tracker = new TrackerProcess("Orbitron", "Tracking", "TrackingData"))
             {
-                // As the panel makes it: the item box's value, then the topic box's.
-                WispDdeClient client = new WispDdeClient("Orbitron", "TrackingData", "Tracking");
+                WispDdeClient client = new WispDdeClient("Orbitron", "Tracking", "TrackingData");
                 BlockingCollection<AdviseArrivedEventArgs> updates = new BlockingCollection<AdviseArrivedEventArgs>();
                 client.AdviseArrivedEvent += (sender, args) => updates.Add(args);
+                // The link's thread takes this culture, whose decimal separator is a comma.
+                CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
                 client.Connect();
                 Func<AdviseArrivedEventArgs> next = () =>
                 {
@@ -86,6 +93,8 @@ namespace SDRSharp.DDETracker.Tests
                 Assert.Equal(0, noDownlink.DownLinkFrequency);
 
                 tracker.Send("SNISS AZ1 EL2 DN1266346200.000");
+                Assert.Equal(1266346200, next().DownLinkFrequency);
+
                 tracker.Send("SNISS AZ1 EL2");
                 tracker.Send("SNLAST AZ1 EL2 DN3");
                 Assert.Equal("LAST", next().Name);
@@ -97,13 +106,13 @@ namespace SDRSharp.DDETracker.Tests
         [Fact]
         public void ConnectThrowsWithoutAMatchingServer()
         {
-            Assert.ThrowsAny<Exception>(() => new WispDdeClient("Orbitron", "TrackingData", "Tracking").Connect());
+            Assert.ThrowsAny<Exception>(() => new WispDdeClient("Orbitron", "Tracking", "TrackingData").Connect());
 
             using (new TrackerProcess("Orbitron", "Tracking", "TrackingData"))
             {
-                Assert.ThrowsAny<Exception>(() => new WispDdeClient("SatPC32", "TrackingData", "Tracking").Connect());
-                Assert.ThrowsAny<Exception>(() => new WispDdeClient("Orbitron", "TrackingData", "Other").Connect());
-                Assert.ThrowsAny<Exception>(() => new WispDdeClient("Orbitron", "Other", "Tracking").Connect());
+                Assert.ThrowsAny<Exception>(() => new WispDdeClient("SatPC32", "Tracking", "TrackingData").Connect());
+                Assert.ThrowsAny<Exception>(() => new WispDdeClient("Orbitron", "Tracking", "Other").Connect());
+                Assert.ThrowsAny<Exception>(() => new WispDdeClient("Orbitron", "Other", "TrackingData").Connect());
             }
         }
 
